@@ -1,0 +1,29 @@
+/*
+ * Sets the required AudioSource to loop and to play on awake when the component starts.
+ */
+using System;
+using Boo.Lang;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+[RequireComponent(typeof(AudioSource))]
+public class endingMusic : MonoBehaviour
+{
+	public AudioClip[] clips;
+
+	public endingMusic()
+	{
+		clips = new AudioClip[1];
+	}
+
+	public virtual void Start()
+	{
+		GetComponent<AudioSource>().playOnAwake = true;
+		GetComponent<AudioSource>().loop = true;
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+	[Serializable]
+	[RequireComponent(typeof(AudioSource))]
+	public class musicaFondo : MonoBehaviour
+	{
+		public AudioClip[] clips = new AudioClip[1];
+		public virtual IEnumerator Start()
+		{
+			audio.playOnAwake = false;
+			audio.loop = false;
+			while (true)
+			{
+				audio.clip = clips[UnityEngine.Random.Range(0, clips.Length)];
+				audio.Play();
+				while (audio.isPlaying)
+				{
+					yield return null;
+				}
+				audio.Stop();
+			}
+		}
+		public virtual void Main()
+		{
+		}
+	}
