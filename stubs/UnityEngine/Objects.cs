@@ -101,6 +101,11 @@ namespace UnityEngine
 			return (T)GetComponent(typeof(T));
 		}
 
+		public Component[] GetComponents(Type type)
+		{
+			return components.FindAll(type.IsInstanceOfType).ToArray();
+		}
+
 		public static GameObject Find(string name)
 		{
 			return PlayerLoop.objects.Find(go => go.name == name && !go.destroyed);
