@@ -20,7 +20,7 @@ using UnityEngine;
 		public virtual void OnMouseUp()
 		{
 			MonoBehaviour.print("continuar");
-			inicioDB.partidaGuardada = true;
+			inicioDB.cargarPartida = true;
 			Application.LoadLevel("TomaUNO");
 		}
 		public virtual void OnMouseDown()

@@ -20,7 +20,7 @@ using UnityEngine;
 		public virtual void OnMouseUp()
 		{
 			MonoBehaviour.print("nuevo");
-			inicioDB.partidaGuardada = false;
+			inicioDB.cargarPartida = false;
 			Application.LoadLevel("TomaUNO");
 		}
 		public virtual void OnMouseDown()

@@ -55,7 +55,7 @@ public class inicioDB : MonoBehaviour
 	 
 	// Use this for initialization
 	public virtual void Start () {
-
+		StartCoroutine(GetUsuarioDrupal());
 	}
 	
 	// Update is called once per frame

@@ -1,6 +1,6 @@
 /*
  * Drives a loading screen: each frame it advances the riddle display and the Porcentaje progress
- * text, and it switches to the Begin scene as soon as Inicio can be loaded from the stream.
+ * text, and it switches to the Begin scene once Inicio and Begin can both be loaded from the stream.
  * Riddles are question/answer pairs in arrAdivina, shown on the Adivinanza object; both objects
  * are looked up by name every frame.
  */
@@ -159,7 +159,7 @@ public class preload : MonoBehaviour
 		// streamed reads "Cargando: 30%".
 		if (Application.CanStreamedLevelBeLoaded("Inicio"))
 		{
-			if (Application.CanStreamedLevelBeLoaded("Inicio"))
+			if (Application.CanStreamedLevelBeLoaded("Begin"))
 			{
 				Application.LoadLevel("Begin");
 			}
