@@ -42,15 +42,17 @@ public abstract class SceneTest : IDisposable
 	// Runs host commands and answers what they printed.
 	protected static string Run(params string[] lines)
 	{
+		return Printed(() => Array.ForEach(lines, Host.Execute));
+	}
+
+	protected static string Printed(Action action)
+	{
 		TextWriter console = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		try
 		{
-			foreach (string line in lines)
-			{
-				Host.Execute(line);
-			}
+			action();
 		}
 		finally
 		{
