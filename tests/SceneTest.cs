@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -12,21 +13,16 @@ using Xunit;
 // Each test starts from an empty scene, the scripts' static fields as at load, and no site.
 public abstract class SceneTest : IDisposable
 {
+	private static readonly Dictionary<FieldInfo, object> Loaded = typeof(GameScript).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where(f => !f.IsLiteral).ToDictionary(f => f, f => f.GetValue(null));
+
 	private ScoreServer site;
 
 	protected SceneTest()
 	{
 		PlayerLoop.Reset();
-		foreach (Type type in typeof(GameScript).Assembly.GetTypes())
+		foreach (KeyValuePair<FieldInfo, object> field in Loaded)
 		{
-			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
-			{
-				field.SetValue(null, null);
-			}
-			if (type.TypeInitializer != null)
-			{
-				type.TypeInitializer.Invoke(null, null);
-			}
+			field.Key.SetValue(null, field.Value);
 		}
 		Environment.SetEnvironmentVariable("WWW_SERVER", "http://127.0.0.1:1");
 	}
