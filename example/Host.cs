@@ -238,6 +238,7 @@ public static class Host
 				Console.WriteLine(state);
 			}
 		}
+		Console.WriteLine("showCursor=" + Screen.showCursor);
 		Console.WriteLine("drawn:");
 		foreach (string control in PlayerLoop.drawn)
 		{

@@ -152,6 +152,7 @@ public class WorldTests : SceneTest
 	{
 		Run("add astronauta Animation", "add astronauta pushObjects", "add Box Rigidbody", "add roca Rigidbody isKinematic=true", "add piso", "add hoyo Rigidbody");
 		Run("hit astronauta roca 1 0 0", "hit astronauta piso 1 0 0", "hit astronauta hoyo 1 -0.5 0");
+		Assert.Equal(Vector3.zero, Find<Rigidbody>("roca").velocity);
 		Assert.Equal(Vector3.zero, Find<Rigidbody>("hoyo").velocity);
 		Assert.Null(Find<Animation>("astronauta").clip);
 		Run("hit astronauta Box 1 -0.3 1");
