@@ -43,9 +43,15 @@ namespace UnityEngine
 			PlayerLoop.drawn.Add(kind + " " + place + " " + text + (enabled ? string.Empty : " disabled"));
 		}
 
+		// Where a control stands on the screen, with the offsets of its groups and windows.
+		private static Rect Place(Rect position)
+		{
+			return new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height);
+		}
+
 		private static bool Pressed(Rect position, object content)
 		{
-			Rect place = new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height);
+			Rect place = Place(position);
 			Draw("Button", place.ToString(), content);
 			bool hit = PlayerLoop.clicking && PlayerLoop.pressIndex < 0 && PlayerLoop.clickX >= place.x && PlayerLoop.clickX < place.x + place.width && PlayerLoop.clickY >= place.y && PlayerLoop.clickY < place.y + place.height;
 			if (hit && enabled)
@@ -68,17 +74,17 @@ namespace UnityEngine
 
 		public static void Box(Rect position, string text)
 		{
-			Draw("Box", new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height).ToString(), text);
+			Draw("Box", Place(position).ToString(), text);
 		}
 
 		public static void Label(Rect position, string text)
 		{
-			Draw("Label", new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height).ToString(), text);
+			Draw("Label", Place(position).ToString(), text);
 		}
 
 		public static void Label(Rect position, Texture image)
 		{
-			Draw("Label", new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height).ToString(), image);
+			Draw("Label", Place(position).ToString(), image);
 		}
 
 		public static void BeginGroup(Rect position)
