@@ -20,10 +20,6 @@ namespace UnityEngine
 
 		private static Stack<Rect> groups = new Stack<Rect>();
 
-		private static float offsetX;
-
-		private static float offsetY;
-
 		public static GUISkin skin
 		{
 			get
@@ -46,7 +42,12 @@ namespace UnityEngine
 		// Where a control stands on the screen, with the offsets of its groups and windows.
 		private static Rect Place(Rect position)
 		{
-			return new Rect(position.x + offsetX, position.y + offsetY, position.width, position.height);
+			foreach (Rect group in groups)
+			{
+				position.x += group.x;
+				position.y += group.y;
+			}
+			return position;
 		}
 
 		private static bool Pressed(Rect position, object content)
@@ -90,15 +91,11 @@ namespace UnityEngine
 		public static void BeginGroup(Rect position)
 		{
 			groups.Push(position);
-			offsetX += position.x;
-			offsetY += position.y;
 		}
 
 		public static void EndGroup()
 		{
-			Rect position = groups.Pop();
-			offsetX -= position.x;
-			offsetY -= position.y;
+			groups.Pop();
 		}
 
 		public static Rect Window(int id, Rect clientRect, WindowFunction func, string text)
