@@ -110,8 +110,9 @@ public class WorldTests : SceneTest
 	[Fact]
 	public void CullingMaskBecomesThree()
 	{
-		Run("add camara Camera", "add camara cameraHide", "frames 1");
-		Assert.Equal(3, Camera.main.cullingMask);
+		Run("add mini Camera cullingMask=5", "add main Camera tag=MainCamera", "add hider cameraHide", "frames 1");
+		Assert.Equal(3, GameObject.Find("main").GetComponent<Camera>().cullingMask);
+		Assert.Equal(5, GameObject.Find("mini").GetComponent<Camera>().cullingMask);
 	}
 
 	[Fact]

@@ -120,7 +120,7 @@ namespace UnityEngine
 				foreach (GameObject go in PlayerLoop.objects)
 				{
 					Camera camera = go.GetComponent<Camera>();
-					if (camera != null)
+					if (camera != null && camera.enabled && go.tag == "MainCamera")
 					{
 						return camera;
 					}
