@@ -101,7 +101,8 @@ public abstract class SceneTest : IDisposable
 
 	protected static int[] Pair(GameScript game, int id)
 	{
-		return Enumerable.Range(0, 16).Where(k => Cards(game)[k].id == id).ToArray();
+		Card[] cards = Cards(game);
+		return Enumerable.Range(0, 16).Where(k => cards[k].id == id).ToArray();
 	}
 
 	// Presses a pair's two cards and plays the 0.75 s of their comparison.
