@@ -132,6 +132,7 @@ public class GameScript : MonoBehaviour
 		BuildGrid();
 		if (playerHasWon)
 		{
+			playerHasWon = false;
 			coins.tornillos++;
 			siguienteNivel();
 		}

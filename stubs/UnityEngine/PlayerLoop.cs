@@ -147,20 +147,24 @@ namespace UnityEngine
 				}
 			}
 			SendAll(behaviours, "LateUpdate");
-			drawn.Clear();
-			layoutButtons = 0;
-			foreach (MonoBehaviour behaviour in behaviours)
+			// As in the engine, OnGUI runs for the frame's input event and once more to repaint.
+			for (int pass = 0; pass < 2; pass++)
 			{
-				GUI.color = Color.white;
-				GUI.enabled = true;
-				GUI.skin = null;
-				if (behaviour.gameObject)
+				drawn.Clear();
+				layoutButtons = 0;
+				foreach (MonoBehaviour behaviour in behaviours)
 				{
-					Send(behaviour, "OnGUI");
+					GUI.color = Color.white;
+					GUI.enabled = true;
+					GUI.skin = null;
+					if (behaviour.gameObject)
+					{
+						Send(behaviour, "OnGUI");
+					}
 				}
+				clicking = false;
+				pressIndex = -1;
 			}
-			clicking = false;
-			pressIndex = -1;
 			foreach (Object obj in toDestroy)
 			{
 				obj.destroyed = true;
