@@ -104,6 +104,7 @@ public class GameScript : MonoBehaviour
 			GameScript.score = RuntimeServices.UnboxInt32(inicioDB.juegoPuntajeUsuario);
 		}
 		playerCanClick = true;
+		matchesMade = 0;
 		aCards = new UnityScript.Lang.Array();
 		aGrid = new UnityScript.Lang.Array();
 		aCardsFlipped = new ArrayList();

@@ -134,10 +134,16 @@ public class MemoryGameTests : SceneTest
 	public void TimeOverAndWinPrompt()
 	{
 		GameScript game = Start(11);
-		Assert.Contains("LoadLevel: gameOver", Printed(game.muestraTimeOver));
 		PlayerLoop.drawn.Clear();
 		PlayerLoop.Click(450, 300);
 		Assert.Contains("LoadLevel: cargando", Printed(game.BuildWinPrompt));
 		Assert.Equal(new[] { "Box 430,255 100x90 Correcto!!", "Button 440,295 80x20 Juega de Nuevo" }, PlayerLoop.drawn);
+		Run("frames 1");
+		game = Start(11);
+		Array.ForEach(new[] { 0, 1, 2 }, id => Match(game, id));
+		Assert.Contains("LoadLevel: gameOver", Printed(game.muestraTimeOver));
+		Run("frames 1");
+		game = Start(11);
+		Assert.DoesNotContain("LoadLevel", string.Concat(Enumerable.Range(0, 5).Select(id => Match(game, id))));
 	}
 }
