@@ -20,6 +20,7 @@ using UnityEngine;
 					yield return null;
 				}
 				audio.Stop();
+				yield return null;
 			}
 		}
 		public virtual void Main()

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -186,6 +187,7 @@ public class WorldTests : SceneTest
 		Assert.False(audio.loop);
 		Run("frames 60");
 		Assert.True(audio.isPlaying);
+		Assert.True(Task.Run(() => Run("add quiet musicaFondo", "frames 2")).Wait(5000));
 		Run("add fin endingMusic", "frames 1");
 		Assert.True(Find<AudioSource>("fin").loop);
 		Assert.True(Find<AudioSource>("fin").playOnAwake);
