@@ -51,9 +51,9 @@ using UnityScript.Lang;
 			{
 				identificadorJuego = inicioDB.identificadorJuego;
 			}
-			Puntaje();
+			StartCoroutine_Auto(Puntaje());
 		}
-		public virtual void Puntaje()
+		public virtual IEnumerator Puntaje()
 		{
 			bool enabled = true;
 			numeroJuegos += 1;
@@ -63,7 +63,7 @@ using UnityScript.Lang;
 				Debug.Log(RuntimeServices.op_Addition("***uid:", inicioDB.uidphp));
 				if (identificadorJuego == 0)
 				{
-					StartCoroutine_Auto(funcionIdentificadorJuego(inicioDB.uidphp));
+					yield return StartCoroutine_Auto(funcionIdentificadorJuego(inicioDB.uidphp));
 				}
 				Debug.Log(RuntimeServices.op_Addition("puntaje identificadorJuego:", identificadorJuego));
 				if (inicioDB.contadorTornillo > 99 || coins.tornillos > 99)

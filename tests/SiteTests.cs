@@ -121,16 +121,17 @@ public class SiteTests : SceneTest
 	}
 
 	[Theory]
-	[InlineData(70, 40, 4, "Ana,1,40,70,0,20,0,0,0,0\n", "70\n")]
-	[InlineData(30, 40, 5, "Ana,1,40,30,0,20,0,0,0,0\n", "50\n")]
-	[InlineData(30, 120, 5, "Ana,1,100,30,1,20,0,0,0,0\n", "50\n")]
-	public void LoadedGameUpdatesItsRecord(int score, int tornillos, int op, string record, string best)
+	[InlineData(70, 40, 4, "Ana,1,40,70,0,20,0,0,0,0\n", "70\n", 1)]
+	[InlineData(30, 40, 5, "Ana,1,40,30,0,20,0,0,0,0\n", "50\n", 1)]
+	[InlineData(30, 120, 5, "Ana,1,100,30,1,20,0,0,0,0\n", "50\n", 1)]
+	[InlineData(30, 40, 5, "Ana,1,40,30,0,20,0,0,0,0\n", "50\n", 0)]
+	public void LoadedGameUpdatesItsRecord(int score, int tornillos, int op, string record, string best, int id)
 	{
 		Site();
 		Save(0, 50, 30);
 		inicioDB.uidphp = 7;
 		inicioDB.cargarPartida = true;
-		inicioDB.identificadorJuego = 1;
+		inicioDB.identificadorJuego = id;
 		inicioDB.puntajephp = 50;
 		GameScript.score = score;
 		GameScript.categoriaControlA = 20;

@@ -227,14 +227,14 @@ namespace UnityEngine
 	{
 		internal bool started;
 
-		public void StartCoroutine(IEnumerator routine)
+		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			PlayerLoop.Run(this, routine);
+			return PlayerLoop.Run(this, routine);
 		}
 
-		public void StartCoroutine_Auto(IEnumerator routine)
+		public Coroutine StartCoroutine_Auto(IEnumerator routine)
 		{
-			PlayerLoop.Run(this, routine);
+			return PlayerLoop.Run(this, routine);
 		}
 
 		public static void print(object message)

@@ -59,6 +59,8 @@ namespace UnityEngine
 			public int afterFrame;
 
 			public float until;
+
+			public Coroutine handle;
 		}
 
 		private static List<Routine> routines = new List<Routine>();
@@ -136,11 +138,12 @@ namespace UnityEngine
 			SendAll(behaviours, "Update");
 			foreach (Routine routine in routines.ToArray())
 			{
+				Coroutine inner = routine.body.Current as Coroutine;
 				if (!routine.owner.gameObject)
 				{
 					routines.Remove(routine);
 				}
-				else if (frame > routine.afterFrame && time >= routine.until - 0.0001f)
+				else if (frame > routine.afterFrame && time >= routine.until - 0.0001f && (inner == null || inner.done))
 				{
 					routines.Remove(routine);
 					Step(routine);
@@ -222,9 +225,11 @@ namespace UnityEngine
 			}
 		}
 
-		internal static void Run(MonoBehaviour owner, IEnumerator body)
+		internal static Coroutine Run(MonoBehaviour owner, IEnumerator body)
 		{
-			Step(new Routine { owner = owner, body = body });
+			Routine routine = new Routine { owner = owner, body = body, handle = new Coroutine() };
+			Step(routine);
+			return routine.handle;
 		}
 
 		private static void Step(Routine routine)
@@ -233,12 +238,14 @@ namespace UnityEngine
 			{
 				if (!routine.body.MoveNext())
 				{
+					routine.handle.done = true;
 					return;
 				}
 			}
 			catch (Exception e)
 			{
 				Debug.LogError(e.GetType().Name + ": " + e.Message);
+				routine.handle.done = true;
 				return;
 			}
 			WaitForSeconds wait = routine.body.Current as WaitForSeconds;
@@ -246,6 +253,12 @@ namespace UnityEngine
 			routine.until = wait == null ? 0f : time + wait.seconds;
 			routines.Add(routine);
 		}
+	}
+
+	// What StartCoroutine answers: a coroutine that yields it waits until it is done.
+	public class Coroutine
+	{
+		internal bool done;
 	}
 
 	public class WaitForSeconds
