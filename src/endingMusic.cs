@@ -1,5 +1,6 @@
 /*
- * Sets the required AudioSource to loop and to play on awake when the component starts.
+ * Sets the required AudioSource to loop and to play on awake when the component starts, and plays it,
+ * since its own Awake has passed by then.
  */
 using System;
 using Boo.Lang;
@@ -21,6 +22,7 @@ public class endingMusic : MonoBehaviour
 	{
 		GetComponent<AudioSource>().playOnAwake = true;
 		GetComponent<AudioSource>().loop = true;
+		GetComponent<AudioSource>().Play();
 	}
 
 	public virtual void Main()
