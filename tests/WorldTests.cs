@@ -178,7 +178,7 @@ public class WorldTests : SceneTest
 	}
 
 	[Fact]
-	public void MusicPlaysClipAfterClip()
+	public async Task MusicPlaysClipAfterClip()
 	{
 		Run("add radio musicaFondo clips=tema:0.4", "frames 1");
 		AudioSource audio = Find<AudioSource>("radio");
@@ -187,7 +187,7 @@ public class WorldTests : SceneTest
 		Assert.False(audio.loop);
 		Run("frames 60");
 		Assert.True(audio.isPlaying);
-		Assert.True(Task.Run(() => Run("add quiet musicaFondo", "frames 2")).Wait(5000));
+		await Task.Run(() => Run("add quiet musicaFondo", "frames 2")).WaitAsync(TimeSpan.FromSeconds(5));
 		Run("add fin endingMusic", "frames 1");
 		Assert.True(Find<AudioSource>("fin").loop);
 		Assert.True(Find<AudioSource>("fin").playOnAwake);
