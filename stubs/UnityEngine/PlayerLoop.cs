@@ -50,7 +50,7 @@ namespace UnityEngine
 
 		internal static int layoutButtons;
 
-		private class Routine
+		private class Routine : Coroutine
 		{
 			public MonoBehaviour owner;
 
@@ -59,8 +59,6 @@ namespace UnityEngine
 			public int afterFrame;
 
 			public float until;
-
-			public Coroutine handle;
 		}
 
 		private static List<Routine> routines = new List<Routine>();
@@ -227,9 +225,9 @@ namespace UnityEngine
 
 		internal static Coroutine Run(MonoBehaviour owner, IEnumerator body)
 		{
-			Routine routine = new Routine { owner = owner, body = body, handle = new Coroutine() };
+			Routine routine = new Routine { owner = owner, body = body };
 			Step(routine);
-			return routine.handle;
+			return routine;
 		}
 
 		private static void Step(Routine routine)
@@ -238,14 +236,14 @@ namespace UnityEngine
 			{
 				if (!routine.body.MoveNext())
 				{
-					routine.handle.done = true;
+					routine.done = true;
 					return;
 				}
 			}
 			catch (Exception e)
 			{
 				Debug.LogError(e.GetType().Name + ": " + e.Message);
-				routine.handle.done = true;
+				routine.done = true;
 				return;
 			}
 			WaitForSeconds wait = routine.body.Current as WaitForSeconds;
