@@ -66,18 +66,13 @@ public class GameScript : MonoBehaviour
 		cols = 4;
 		rows = 4;
 		totalCards = cols * rows;
-		matchesNeededToWin = (int)((float)totalCards * 0.5f);
+		matchesNeededToWin = (int)(totalCards * 0.5f);
 		cardW = 50;
 		cardH = 50;
 	}
 
-	static GameScript()
-	{
-	}
-
 	public virtual void Start()
 	{
-		bool loadRequested = true;
 		if (inicioDB.inicioNivelA > 0)
 		{
 			categoriaControlA = inicioDB.inicioNivelA;
@@ -98,7 +93,7 @@ public class GameScript : MonoBehaviour
 		{
 			categoriaControlE = inicioDB.inicioNivelE;
 		}
-		if (inicioDB.cargarPartida == loadRequested && !GameScript.leidoCargarJuego)
+		if (inicioDB.cargarPartida && !GameScript.leidoCargarJuego)
 		{
 			GameScript.leidoCargarJuego = true;
 			GameScript.score = RuntimeServices.UnboxInt32(inicioDB.juegoPuntajeUsuario);
@@ -116,7 +111,7 @@ public class GameScript : MonoBehaviour
 			{
 				int randomIndex = UnityEngine.Random.Range(0, aCards.length);
 				RuntimeServices.SetSlice(aGrid[i], string.Empty, new object[] { j, aCards[randomIndex] });
-				((CollectionBase)aCards).RemoveAt(randomIndex);
+				aCards.RemoveAt(randomIndex);
 			}
 		}
 	}
@@ -128,7 +123,7 @@ public class GameScript : MonoBehaviour
 		{
 			Debug.Log(RuntimeServices.op_Addition("Mouse clicks: ", current.clickCount));
 		}
-		GUILayout.BeginArea(new Rect((float)0, (float)0, (float)Screen.width, (float)Screen.height));
+		GUILayout.BeginArea(new Rect(0, 0, Screen.width, Screen.height));
 		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 		BuildGrid();
 		if (playerHasWon)
@@ -139,8 +134,8 @@ public class GameScript : MonoBehaviour
 		}
 		GUILayout.EndHorizontal();
 		GUILayout.EndArea();
-		GameObject gameObject = GameObject.Find("scoreP");
-		gameObject.guiText.text = RuntimeServices.op_Addition(" PUNTOS : ", score);
+		GameObject scoreP = GameObject.Find("scoreP");
+		scoreP.guiText.text = RuntimeServices.op_Addition(" PUNTOS : ", score);
 	}
 
 	public virtual void BuildGrid()
@@ -148,14 +143,12 @@ public class GameScript : MonoBehaviour
 		GUILayout.BeginVertical(new GUILayoutOption[0]);
 		GUILayout.FlexibleSpace();
 		int row = 0;
-		int rowCount = rows;
-		while (row < rowCount)
+		while (row < rows)
 		{
 			GUILayout.BeginHorizontal(new GUILayoutOption[0]);
 			GUILayout.FlexibleSpace();
 			int col = 0;
-			int colCount = cols;
-			while (col < colCount)
+			while (col < cols)
 			{
 				object cell = RuntimeServices.GetSlice(aGrid[row], string.Empty, new object[] { col });
 				string textureName = null;
@@ -177,18 +170,16 @@ public class GameScript : MonoBehaviour
 					textureName = "cardUp";
 				}
 				GUI.enabled = !RuntimeServices.ToBool(UnityRuntimeServices.GetProperty(cell, "isMatched"));
-				if (GUILayout.Button((Texture)Resources.Load(textureName), GUILayout.Width((float)cardW)))
+				if (GUILayout.Button((Texture)Resources.Load(textureName), GUILayout.Width(cardW)))
 				{
 					if (playerCanClick)
 					{
-						GameScript host = this;
-						GameScript target = this;
 						object cardObject = cell;
 						if (!(cell is Card))
 						{
 							cardObject = RuntimeServices.Coerce(cardObject, typeof(Card));
 						}
-						host.StartCoroutine_Auto(target.FlipCardFaceUp((Card)cardObject));
+						StartCoroutine_Auto(FlipCardFaceUp((Card)cardObject));
 						Debug.Log(UnityRuntimeServices.GetProperty(cell, "img"));
 					}
 					GUI.enabled = true;
@@ -305,10 +296,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoB",
 				"CorrectoC"
@@ -330,7 +320,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), word), pairId);
@@ -339,7 +329,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -348,10 +337,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoB",
 				"CorrectoC"
@@ -373,7 +361,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), "Word"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), word), pairId);
@@ -382,7 +370,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -391,10 +378,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoB",
 				"CorrectoC"
@@ -416,7 +402,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), "Let"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), word), pairId);
@@ -425,7 +411,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -433,10 +418,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoB",
 				"CorrectoC"
@@ -458,7 +442,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catBV", i + 1), "MissLet"), word), pairId);
@@ -467,7 +451,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -476,10 +459,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -501,7 +483,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), word), pairId);
@@ -510,7 +492,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -519,10 +500,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -544,7 +524,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), "Word"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), word), pairId);
@@ -553,7 +533,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -562,10 +541,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -587,7 +565,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), "Let"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), word), pairId);
@@ -596,7 +574,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -604,10 +581,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -629,7 +605,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catCS", i + 1), "MissLet"), word), pairId);
@@ -638,7 +614,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -647,10 +622,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -672,7 +646,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), word), pairId);
@@ -681,7 +655,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -690,10 +663,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -715,7 +687,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), "Word"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), word), pairId);
@@ -724,7 +696,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -733,10 +704,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -758,7 +728,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), "Let"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), word), pairId);
@@ -767,7 +737,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -775,10 +744,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -800,7 +768,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catGJ", i + 1), "MissLet"), word), pairId);
@@ -809,7 +777,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -818,10 +785,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -843,7 +809,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), word), pairId);
@@ -852,7 +818,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -861,10 +826,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -886,7 +850,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), "Word"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), word), pairId);
@@ -895,7 +859,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -904,10 +867,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -929,7 +891,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), "Let"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), word), pairId);
@@ -938,7 +900,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -946,10 +907,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -971,7 +931,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catH", i + 1), "MissLet"), word), pairId);
@@ -980,7 +940,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -989,10 +948,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1014,7 +972,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catM", i + 1), "Word"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catM", i + 1), word), pairId);
@@ -1023,7 +981,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1032,10 +989,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1057,7 +1013,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catMa", i + 1), "Word"), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catMa", i + 1), word), pairId);
@@ -1066,7 +1022,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1074,10 +1029,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1099,7 +1053,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catM", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catM", i + 1), word), pairId);
@@ -1108,7 +1062,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1116,10 +1069,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1141,7 +1093,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catM", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catM", i + 1), "Miss"), word), pairId);
@@ -1150,7 +1102,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1158,10 +1109,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1183,7 +1133,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catMa", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catMa", i + 1), "Miss"), word), pairId);
@@ -1192,7 +1142,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1200,10 +1149,9 @@ public class GameScript : MonoBehaviour
 	{
 		int categories = 4;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1225,7 +1173,7 @@ public class GameScript : MonoBehaviour
 						item = RuntimeServices.Coerce(item, typeof(string));
 					}
 					string word = (string)item;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catMb", i + 1), "Let"), word), pairId);
 					aCards.Add(item);
 					item = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catMb", i + 1), "Miss"), word), pairId);
@@ -1234,7 +1182,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1243,10 +1190,9 @@ public class GameScript : MonoBehaviour
 		int categories = 4;
 		object card = null;
 		int pairId = 0;
-		int current;
-		for (int i = 0; i < categories; i = current + 1)
+		for (int i = 0; i < categories; i++)
 		{
-			UnityScript.Lang.Array array = (UnityScript.Lang.Array)new string[2]
+			UnityScript.Lang.Array array = new string[2]
 			{
 				"CorrectoA",
 				"CorrectoB"
@@ -1268,7 +1214,7 @@ public class GameScript : MonoBehaviour
 						entry = RuntimeServices.Coerce(entry, typeof(string));
 					}
 					string word = (string)entry;
-					((CollectionBase)array).RemoveAt(randomIndex);
+					array.RemoveAt(randomIndex);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catZ", i + 1), word), pairId);
 					aCards.Add(card);
 					card = new Card(RuntimeServices.op_Addition(RuntimeServices.op_Addition("catZ", i + 1), word), pairId);
@@ -1277,7 +1223,6 @@ public class GameScript : MonoBehaviour
 					pick++;
 				}
 			}
-			current = i;
 		}
 	}
 
@@ -1322,9 +1267,9 @@ public class GameScript : MonoBehaviour
 		float centerY = Screen.height / 2;
 		int halfWidth = width / 2;
 		int halfHeight = height / 2;
-		GUI.BeginGroup(new Rect(centerX - (float)halfWidth, centerY - (float)halfHeight, (float)width, (float)height));
-		GUI.Box(new Rect((float)0, (float)0, (float)width, (float)height), "Correcto!!");
-		if (GUI.Button(new Rect((float)10, (float)40, (float)80, (float)20), "Juega de Nuevo"))
+		GUI.BeginGroup(new Rect(centerX - halfWidth, centerY - halfHeight, width, height));
+		GUI.Box(new Rect(0, 0, width, height), "Correcto!!");
+		if (GUI.Button(new Rect(10, 40, 80, 20), "Juega de Nuevo"))
 		{
 			Application.LoadLevel("cargando");
 		}
