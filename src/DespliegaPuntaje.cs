@@ -42,11 +42,9 @@ using UnityScript.Lang;
 				string[] dataLines = hs_get.text.Split(returnChar);
 				System.Collections.ArrayList buildDataPairs = new System.Collections.ArrayList();
 				int j = 0;
-				string[] array = dataLines;
-				int length = array.Length;
-				while (j < length)
+				while (j < dataLines.Length)
 				{
-					string[] dataPair = array[j].Split(commaChar);
+					string[] dataPair = dataLines[j].Split(commaChar);
 					buildDataPairs.Add(dataPair);
 					j += 1;
 				}

@@ -45,9 +45,8 @@ using UnityScript.Lang;
 		public static string idJuegoUrl = "http://scores.example/unity/getIdJuego03.php";
 		public virtual void Start()
 		{
-			bool enabled = true;
 			idgame = 3;
-			if (inicioDB.cargarPartida == enabled && inicioDB.identificadorJuego > 0)
+			if (inicioDB.cargarPartida && inicioDB.identificadorJuego > 0)
 			{
 				identificadorJuego = inicioDB.identificadorJuego;
 			}
@@ -55,10 +54,9 @@ using UnityScript.Lang;
 		}
 		public virtual IEnumerator Puntaje()
 		{
-			bool enabled = true;
 			numeroJuegos += 1;
 			Debug.Log(RuntimeServices.op_Addition("numeroJuegos: ", numeroJuegos));
-			if (leerIdentificadorJuego == enabled || inicioDB.cargarPartida == enabled)
+			if (leerIdentificadorJuego || inicioDB.cargarPartida)
 			{
 				Debug.Log(RuntimeServices.op_Addition("***uid:", inicioDB.uidphp));
 				if (identificadorJuego == 0)
@@ -186,11 +184,9 @@ using UnityScript.Lang;
 				string[] dataLines = hs_get.text.Split(returnChar);
 				System.Collections.ArrayList buildDataPairs = new System.Collections.ArrayList();
 				int j = 0;
-				string[] array = dataLines;
-				int length = array.Length;
-				while (j < length)
+				while (j < dataLines.Length)
 				{
-					string[] dataPair = array[j].Split(commaChar);
+					string[] dataPair = dataLines[j].Split(commaChar);
 					buildDataPairs.Add(dataPair);
 					j += 1;
 				}

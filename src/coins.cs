@@ -33,8 +33,7 @@ public class coins : MonoBehaviour
 
 	public virtual void Start()
 	{
-		bool flag = true;
-		if (inicioDB.cargarPartida == flag && !leerTornillos)
+		if (inicioDB.cargarPartida && !leerTornillos)
 		{
 			leerTornillos = true;
 			tornillos = inicioDB.contadorTornillo;
