@@ -26,16 +26,16 @@ public class TrollScript : MonoBehaviour
 	{
 		// With no other assigned, the distance stays 0, so the troll always plays the strike
 		// animation.
-		float num = 0f;
+		float distance = 0f;
 		if (other)
 		{
-			num = Vector3.Distance(other.position, transform.position);
+			distance = Vector3.Distance(other.position, transform.position);
 		}
-		if (num <= 2f)
+		if (distance <= 2f)
 		{
 			GetComponent<Animation>().Play("Troll_golpea");
 		}
-		if (num > 2f)
+		if (distance > 2f)
 		{
 			GetComponent<Animation>().Play("Troll_camina");
 		}

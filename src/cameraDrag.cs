@@ -79,9 +79,9 @@ public class cameraDrag : MonoBehaviour
 			else
 			{
 				resetTimer += Time.deltaTime;
-				float num = resetTimer / resetTime;
-				x = Mathf.LerpAngle(endX, 0f, num);
-				y = Mathf.LerpAngle(endY, 0f, num);
+				float progress = resetTimer / resetTime;
+				x = Mathf.LerpAngle(endX, 0f, progress);
+				y = Mathf.LerpAngle(endY, 0f, progress);
 				Reorient();
 				if (!(resetTimer < resetTime))
 				{

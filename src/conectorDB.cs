@@ -99,9 +99,7 @@ public class conectorDB : MonoBehaviour
 
 	public virtual void GameEnded()
 	{
-		int num = 37;
-		string arg = "1";
-		Application.ExternalCall("GameEnded", usuario, num, puntosFinales, nivelJuego, arg);
+		Application.ExternalCall("GameEnded", usuario, 37, puntosFinales, nivelJuego, "1");
 	}
 
 	public virtual void callApi()

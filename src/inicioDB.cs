@@ -270,26 +270,26 @@ public class inicioDB : MonoBehaviour
 	
 	//activar boton carga juego
 	public virtual void ActivarCargarJuego(){
-		GameObject ObjetoDesactivarCarga;
+		GameObject ObjetoActivarCarga;
 		if (GameObject.Find("pantallaCargarDatos")){
-			ObjetoDesactivarCarga = GameObject.Find("pantallaCargarDatos");
-			ObjetoDesactivarCarga.guiTexture.enabled = true;
+			ObjetoActivarCarga = GameObject.Find("pantallaCargarDatos");
+			ObjetoActivarCarga.guiTexture.enabled = true;
 		}
 	
 		if (GameObject.Find("btnContinuar")){
-			ObjetoDesactivarCarga = GameObject.Find("btnContinuar");
-			ObjetoDesactivarCarga.guiTexture.enabled = true;
+			ObjetoActivarCarga = GameObject.Find("btnContinuar");
+			ObjetoActivarCarga.guiTexture.enabled = true;
 		}
 
 		if (GameObject.Find("btnNuevo")){
-			ObjetoDesactivarCarga = GameObject.Find("btnNuevo");
-			ObjetoDesactivarCarga.guiTexture.enabled = true;
+			ObjetoActivarCarga = GameObject.Find("btnNuevo");
+			ObjetoActivarCarga.guiTexture.enabled = true;
 		}
 
 		//activa titulo
 		if (GameObject.Find("imgHacer")){
-			ObjetoDesactivarCarga = GameObject.Find("imgHacer");
-			ObjetoDesactivarCarga.guiTexture.enabled = true;
+			ObjetoActivarCarga = GameObject.Find("imgHacer");
+			ObjetoActivarCarga.guiTexture.enabled = true;
 		}
 	}
 

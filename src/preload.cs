@@ -154,7 +154,7 @@ public class preload : MonoBehaviour
 	public virtual void Update()
 	{
 		generaAdivinanza();
-		GameObject gameObject = GameObject.Find("Porcentaje");
+		GameObject porcentaje = GameObject.Find("Porcentaje");
 		// Until Inicio can be loaded, the label shows half the rounded Inicio progress, so 60%
 		// streamed reads "Cargando: 30%".
 		if (Application.CanStreamedLevelBeLoaded("Inicio"))
@@ -165,9 +165,9 @@ public class preload : MonoBehaviour
 			}
 			else
 			{
-				float val = Mathf.Round(Application.GetStreamProgressForLevel("Begin") * 100f) / 2f + Mathf.Round(Application.GetStreamProgressForLevel("Inicio") * 100f) / 2f;
-				gameObject.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cargando: ", val.ToString()), "%");
-				if (val == 50f)
+				float progreso = Mathf.Round(Application.GetStreamProgressForLevel("Begin") * 100f) / 2f + Mathf.Round(Application.GetStreamProgressForLevel("Inicio") * 100f) / 2f;
+				porcentaje.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cargando: ", progreso.ToString()), "%");
+				if (progreso == 50f)
 				{
 					Application.GetStreamProgressForLevel("Inicio");
 				}
@@ -175,15 +175,15 @@ public class preload : MonoBehaviour
 		}
 		else
 		{
-			float val2 = Mathf.Round(Application.GetStreamProgressForLevel("Inicio") * 100f) / 2f;
-			gameObject.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cargando: ", val2.ToString()), "%");
+			float progreso = Mathf.Round(Application.GetStreamProgressForLevel("Inicio") * 100f) / 2f;
+			porcentaje.guiText.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("Cargando: ", progreso.ToString()), "%");
 		}
 	}
 
 	public virtual void generaAdivinanza()
 	{
 		contadorAviso++;
-		GameObject gameObject = GameObject.Find("Adivinanza");
+		GameObject adivinanza = GameObject.Find("Adivinanza");
 		// Random.Range with int bounds excludes the upper bound, so the index runs from 0 to
 		// length-1 and always names an existing pair.
 		if (contadorAviso == 250)
@@ -193,7 +193,7 @@ public class preload : MonoBehaviour
 			// string if needed.
 			object obj = RuntimeServices.GetSlice(arrAdivina[adivinanzaNumero], string.Empty, new object[] { 0 });
 			pregunta = (string)((!(obj is string)) ? RuntimeServices.Coerce(obj, typeof(string)) : obj);
-			gameObject.guiText.text = pregunta;
+			adivinanza.guiText.text = pregunta;
 		}
 		else if (contadorAviso > 500)
 		{
@@ -202,7 +202,7 @@ public class preload : MonoBehaviour
 			// question, the label keeps whatever text it had.
 			object obj2 = RuntimeServices.GetSlice(arrAdivina[adivinanzaNumero], string.Empty, new object[] { 1 });
 			respuesta = (string)((!(obj2 is string)) ? RuntimeServices.Coerce(obj2, typeof(string)) : obj2);
-			gameObject.guiText.text = respuesta;
+			adivinanza.guiText.text = respuesta;
 			contadorAviso = 0;
 		}
 	}
