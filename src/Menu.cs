@@ -24,15 +24,15 @@ public class Menu : MonoBehaviour
 		GUI.Label(new Rect(15f, 10f, 300f, 68f), logoTexture);
 		// Each button is 180 wide, so left edges at centre −270, −90 and +90 place the three
 		// buttons edge to edge.
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 270), (float)(Screen.height - 100), 180f, 40f), "Jugar de Nuevo"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 270, Screen.height - 100, 180f, 40f), "Jugar de Nuevo"))
 		{
 			Application.LoadLevel("Cibers_Scene");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 90), (float)(Screen.height - 100), 180f, 40f), "Menu Principal"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 90, Screen.height - 100, 180f, 40f), "Menu Principal"))
 		{
 			Application.LoadLevel("Inicio");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 + 90), (float)(Screen.height - 100), 180f, 40f), "Salir"))
+		if (GUI.Button(new Rect(Screen.width / 2 + 90, Screen.height - 100, 180f, 40f), "Salir"))
 		{
 			Application.Quit();
 		}

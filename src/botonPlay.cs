@@ -22,17 +22,17 @@ public class botonPlay : MonoBehaviour
 	{
 		GUI.color = Color.cyan;
 		GUI.skin.font = f;
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 240), (float)(Screen.height - 110), 250f, 50f), "Jugar Ahora"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 240, Screen.height - 110, 250f, 50f), "Jugar Ahora"))
 		{
 			Application.LoadLevel("TomaUNO");
 		}
 		// The two small buttons sit under the big one: Controles at centre −240 and Instrucciones
 		// at centre −110, both 120 wide.
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 110), (float)(Screen.height - 55), 120f, 40f), "Instrucciones"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 110, Screen.height - 55, 120f, 40f), "Instrucciones"))
 		{
 			Application.LoadLevel("Instrucciones");
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 240), (float)(Screen.height - 55), 120f, 40f), "Controles"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 240, Screen.height - 55, 120f, 40f), "Controles"))
 		{
 			Application.LoadLevel("Controles");
 		}

@@ -16,7 +16,7 @@ public class creditsButton : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		GUI.color = Color.cyan;
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - 105), (float)(Screen.height - 25), 200f, 20f), "Juega de Nuevo"))
+		if (GUI.Button(new Rect(Screen.width / 2 - 105, Screen.height - 25, 200f, 20f), "Juega de Nuevo"))
 		{
 			Application.LoadLevel("Inicio");
 		}

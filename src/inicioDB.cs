@@ -65,8 +65,6 @@ public class inicioDB : MonoBehaviour
 
 	public virtual IEnumerator getidSession()
 	{
-		UnityScript.Lang.Array formText = new UnityScript.Lang.Array();
-		object inctext = null;
 		string URL = "http://games.example/nave-tornillo-desarrollo";
 		WWW w = new WWW(URL);
 		yield return w;
@@ -86,7 +84,7 @@ public class inicioDB : MonoBehaviour
 			string[][] dataPairs = (string[][])buildDataPairs.ToArray(typeof(string[]));
 			if (dataPairs.Length>1) 
 			{
-				sUsuario = (string)dataPairs[1][0];
+				sUsuario = dataPairs[1][0];
 				uidphp = int.Parse(sUsuario);
 				//eliminamos el resultado
 				w.Dispose();
@@ -143,7 +141,7 @@ public class inicioDB : MonoBehaviour
 					UnityEngine.Debug.Log("Nvel c"+ dataPairs[0][7]);
 					UnityEngine.Debug.Log("Nvel d"+ dataPairs[0][8]);
 					UnityEngine.Debug.Log("Nvel e"+ dataPairs[0][9]);
-					NombreJugador = (string)dataPairs[0][0];
+					NombreJugador = dataPairs[0][0];
 					//se asigna los datos obtenidos del juego guardado
 					identificadorJuego = int.Parse(dataPairs[0][1]);
 					contadorTornillo = int.Parse(dataPairs[0][2]);
@@ -200,7 +198,7 @@ public class inicioDB : MonoBehaviour
 					buildDataPairs.Add(dataPair);		
 				}
 				string[][] dataPairs = (string[][])buildDataPairs.ToArray(typeof(string[]));
-				NombreJugador = (string)dataPairs[0][0];
+				NombreJugador = dataPairs[0][0];
 
 				//desactivar botones
 				UnityEngine.Debug.Log("caso 2 NombreJugador:"+NombreJugador);
