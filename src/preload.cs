@@ -191,8 +191,8 @@ public class preload : MonoBehaviour
 			adivinanzaNumero = UnityEngine.Random.Range(0, arrAdivina.length);
 			// Element 0 of the pair is the question; it is read dynamically and converted to
 			// string if needed.
-			object obj = RuntimeServices.GetSlice(arrAdivina[adivinanzaNumero], string.Empty, new object[] { 0 });
-			pregunta = (string)((!(obj is string)) ? RuntimeServices.Coerce(obj, typeof(string)) : obj);
+			object elemento = RuntimeServices.GetSlice(arrAdivina[adivinanzaNumero], string.Empty, new object[] { 0 });
+			pregunta = (string)((!(elemento is string)) ? RuntimeServices.Coerce(elemento, typeof(string)) : elemento);
 			adivinanza.guiText.text = pregunta;
 		}
 		else if (contadorAviso > 500)
@@ -200,8 +200,8 @@ public class preload : MonoBehaviour
 			// On frame 501 the answer replaces the question and the count resets, so each text
 			// stays about 250 frames, roughly 4 s at 60 frames per second. Before the first
 			// question, the label keeps whatever text it had.
-			object obj2 = RuntimeServices.GetSlice(arrAdivina[adivinanzaNumero], string.Empty, new object[] { 1 });
-			respuesta = (string)((!(obj2 is string)) ? RuntimeServices.Coerce(obj2, typeof(string)) : obj2);
+			object elemento = RuntimeServices.GetSlice(arrAdivina[adivinanzaNumero], string.Empty, new object[] { 1 });
+			respuesta = (string)((!(elemento is string)) ? RuntimeServices.Coerce(elemento, typeof(string)) : elemento);
 			adivinanza.guiText.text = respuesta;
 			contadorAviso = 0;
 		}
