@@ -188,9 +188,10 @@ public class WorldTests : SceneTest
 		Run("frames 60");
 		Assert.True(audio.isPlaying);
 		await Task.Run(() => Run("add quiet musicaFondo", "frames 2")).WaitAsync(TimeSpan.FromSeconds(5));
-		Run("add fin endingMusic", "frames 1");
+		Run("add fin AudioSource playOnAwake=false clip=fin:0.1", "add fin endingMusic", "frames 30");
 		Assert.True(Find<AudioSource>("fin").loop);
 		Assert.True(Find<AudioSource>("fin").playOnAwake);
+		Assert.True(Find<AudioSource>("fin").isPlaying);
 	}
 
 	[Fact]

@@ -79,7 +79,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				return playedAt >= 0f && clip != null && PlayerLoop.time < playedAt + clip.length;
+				return playedAt >= 0f && clip != null && (loop || PlayerLoop.time < playedAt + clip.length);
 			}
 		}
 
